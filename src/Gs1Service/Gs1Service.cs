@@ -23,7 +23,7 @@ namespace Brarovo.UI.NomenclatureManagement.Gs1Service
     {
         private static readonly ILog Log = LogFactory.Instance.GetLogger(typeof(Gs1Service));
 
-        private const string Gs1ServiceUrlFormat = "http://catolog.ritm.uz/api/v1/products/{0}/";
+        private static readonly string Gs1ServiceUrlFormat = System.Configuration.ConfigurationManager.AppSettings["Gs1ServiceUrlFormat"] ?? "http://catolog.ritm.uz/api/v1/products/{0}/";
 
         /// <summary>
         /// Read once when the type is initialised, so the value stays fixed for the life of the
