@@ -49,7 +49,7 @@ static class Program
         var button = new Button { Text = "Наценка для отмеченных…", Dock = DockStyle.Bottom };
         button.Click += (sender, e) =>
         {
-            using (var dialog = new MarkupSetupGroupForm())
+            using (var dialog = new MarkupSetupGroupForm { Markup = 0 })
                 if (dialog.ShowDialog() == DialogResult.OK) tree.SetMarkupForChecked(dialog.Markup);
         };
         Application.Run(new Form { Text = "Наценки подразделений", Width = 500, Controls = { tree, button } });

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Brarovo.Data;
+using Brarovo.Framework.UI.Common;
 using Brarovo.UI.NomenclatureManagement.Markup;
 using Xunit;
 
@@ -87,6 +88,16 @@ public class MarkupTests : IDisposable
         Assert.False(Type(2, "1"));
         Assert.Equal("", Markups(null));
         Assert.Equal(0, changes);
+    }
+
+    [Fact]
+    public void EditorRefusesNegativesUnlessAllowed()
+    {
+        var edit = new RepositoryItemBrarovoTextEdit { MinDecimalValue = -10 };
+        Assert.False(edit.ParseText("-1", null, out _));
+        edit.AllowNegativNumber = true;
+        Assert.True(edit.ParseText("-1", null, out var value));
+        Assert.Equal(-1m, value);
     }
 
     [Fact]
