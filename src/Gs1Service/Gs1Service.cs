@@ -62,6 +62,7 @@ namespace Brarovo.UI.NomenclatureManagement.Gs1Service
                     {
                         // Logged at debug level because a missing product is an expected outcome.
                         Log.Debug($"WebException occured: {e.Message} Url: {e.Response.ResponseUri}");
+                        resp.Dispose();
                         // A 404 means the catalogue has no such barcode, so callers get an empty
                         // string, unlike null, which comes from a body without a name.
                         return string.Empty;
