@@ -26,7 +26,7 @@ namespace Brarovo.UI.NomenclatureManagement
         {
             // The null product list and DateTime.Now are passed every time the call is built, so
             // each reload uses the time of that reload.
-            return ServiceClientFactory.ProductsAssemblyInfoService.GetAllergenGroups(MultiDepartments.Instance.ChainOrRmsSingleDepartment, (List<Product>)null, DateTime.Now);
+            return ServiceClientFactory.ProductsAssemblyInfoService.GetAllergenGroups(MultiDepartments.Instance.ChainOrRmsSingleDepartment, null, DateTime.Now);
         }
 
         public HashSet<AllergenGroup> Get(Product product)
